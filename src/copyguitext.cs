@@ -1,0 +1,19 @@
+using UnityEngine;
+using Boo.Lang;
+
+public class copyguitext : MonoBehaviour {
+
+	public GUIText copythis;
+	
+	public void Update(){
+
+		// Copied every frame so this label follows any change to the source.
+		gameObject.guiText.text = copythis.guiText.text;
+		
+	}
+	
+	public void Main(){
+	}
+
+		
+	}

@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class realtimeshadowswitch : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		// Shadows stay on only when trakishadows is 1 or more; a missing key reads 0 and turns
+		// them off.
+		if ((!((0.5f <= PlayerPrefs.GetInt("trakishadows")))))
+		{
+			(((Light)GameObject.FindWithTag("nap").GetComponent(typeof(Light)))).shadows = LightShadows.None;
+		}
+		// One-shot setting, so the component removes itself after Start.
+		UnityEngine.Object.DestroyObject(this);
+	}
+
+	public virtual void Main()
+	{
+	}
+
+}
