@@ -91,7 +91,8 @@ public class player_xwing_control : MonoBehaviour
 		_input.x = _input.x * rotationSpeed.x;
 		_input.y = _input.y * rotationSpeed.y;
 		_input *= Time.deltaTime;
-		
+		// Turns by x and pitches by y.
+		myTransform.Rotate(_input.y, _input.x, 0);
     }
 	
 	 public virtual void OnCollisionEnter( Collision collision) 

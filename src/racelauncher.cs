@@ -10,11 +10,14 @@ public class racelauncher : MonoBehaviour
 	public racelauncher () {}
 
 	/// <summary>
-	/// Unity runs an IEnumerator Start as a coroutine, pausing one second.
+	/// Unity runs an IEnumerator Start as a coroutine: one second on the loading screen, then the
+	/// level saved as "racename".
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
+		racename = PlayerPrefs.GetString("racename");
 		yield return new WaitForSeconds(1f);
+		Application.LoadLevel(racename);
 	}
 	public virtual void Main()
 	{
