@@ -78,7 +78,11 @@ namespace UnityEngine
                 wa = (float)(Math.Sin((1 - t) * angle) / sin);
                 wb = (float)(Math.Sin(t * angle) / sin);
             }
-            Quaternion q = new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
+            return Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
+        }
+
+        internal static Quaternion Normalize(Quaternion q)
+        {
             float n = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
             return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
         }

@@ -9,8 +9,15 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        string label;
         internal bool destroyed;
+
+        /// <summary>A component's name is its object's.</summary>
+        public string name
+        {
+            get => this is Component c ? c.gameObject.name : label;
+            set { if (this is Component c) c.gameObject.name = value; else label = value; }
+        }
 
         static bool Dead(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static implicit operator bool(Object o) => !Dead(o);
@@ -155,7 +162,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get => up == null ? localRotation : up.rotation * localRotation;
-            set => localRotation = up == null ? value : Quaternion.Inverse(up.rotation) * value;
+            set => localRotation = Quaternion.Normalize(up == null ? value : Quaternion.Inverse(up.rotation) * value);
         }
 
         public Vector3 forward => rotation * Vector3.forward;
