@@ -256,7 +256,7 @@ namespace StandIn
             Application.loadedLevelName = scene;
             building = true;
             try { build(); } finally { building = false; }
-            foreach (GameObject g in objects.ToList()) AwakeTree(g);
+            foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) AwakeTree(g);
         }
 
         internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -321,12 +321,13 @@ namespace StandIn
             foreach (Rigidbody r in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
                 r.transform.position += r.velocity * UnityEngine.Time.deltaTime;
             List<Collider> all = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToList();
+            HashSet<Collider> moving = all.Where(Moves).ToHashSet();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    if (!(Moves(a) || Moves(b)) || !Overlap(a, b)) continue;
+                    if (!(moving.Contains(a) || moving.Contains(b)) || !Overlap(a, b)) continue;
                     now.Add((a, b));
                     if (!touching.Contains((a, b))) Enter(a, b);
                 }
