@@ -45,6 +45,9 @@ public class mainmenu : MonoBehaviour
         {
             PlayerPrefs.SetInt("racemode", 1);
             this.selectlevel.SetActive(true);
+            // Before the track menu's first start no track is saved; its Start then selects one.
+            if (PlayerPrefs.GetInt("raceselected") != 0)
+                GameObject.Find(PlayerPrefs.GetInt("raceselected").ToString()).GetComponent<levelseelctbuttons>().selectthis = true;
             this.gameObject.SetActive(false);
         }
 

@@ -44,6 +44,7 @@ public class options : MonoBehaviour
         if (GUI.Button(new Rect(0,Screen.height-Screen.height/8*2,Screen.width/4,Screen.height/8), "BACK"))
         {
             this.selectlevel.SetActive(true);
+            GameObject.Find(PlayerPrefs.GetInt("raceselected").ToString()).GetComponent<levelseelctbuttons>().selectthis = true;
             this.gameObject.SetActive(false);
         }
     }

@@ -76,6 +76,7 @@ public class MenuTests : Game
         PlayerPrefs.SetInt("level5bestpospos", 2);
         Host.Click("CAREER");
         Host.Run(0.05f);
+        Assert.Empty(Host.Errors);
         Assert.True(Shows(" - : - : - "));
         Host.Touch("5");
         Host.Run(0.05f);
@@ -85,9 +86,15 @@ public class MenuTests : Game
         Assert.True(Shows("Track 5") && Shows("02:05:37") && Shows("Best Position: <color=orange>2"));
         Host.Click("Normal Direction");
         Assert.Equal(2, PlayerPrefs.GetInt("racetype"));
-        Host.Click("OPTIONS");
-        Assert.Null(GameObject.Find("highlight"));
-        Host.Click("BACK");
+        // Each way back highlights the saved track once: leaving removes the one highlight.
+        foreach (string back in new[] { "OPTIONS", "BACK" })
+        {
+            Host.Click(back);
+            Assert.Null(GameObject.Find("highlight"));
+            Host.Click(back == "BACK" ? "CAREER" : "BACK");
+            Host.Frame();
+            Assert.Equal(GameObject.Find("5").transform.position, GameObject.Find("highlight").transform.position);
+        }
         Host.Click("NEXT");
         Host.Frame();
         Assert.True(Shows("[SELECT CAR]"));
