@@ -272,6 +272,6 @@ public static class Scenes
         var finish = line.AddComponent<finishzaszlo>();
         finish.parade = Host.Prefab(Make("parade")).transform;
         finish.ooo = Host.Prefab(Make("ooo")).transform;
-        Box(Make("finishhelper"), new Vector3(-Radius, 0, -6), new Vector3(60, 10, 2), true).AddComponent<finishhelper>().finish = line;
+        Box(Make("finishhelper"), new Vector3(-Radius, 0, -6), new Vector3(60, 10, 2), true).AddComponent<finishhelper>();
     }
 }

@@ -19,6 +19,6 @@ public class Korido : MonoBehaviour {
 		if (lap1) aktualiskoridolap1 += Time.deltaTime;
 		if (lap2) aktualiskoridolap2 += Time.deltaTime;
 		if (lap3) aktualiskoridolap3 += Time.deltaTime;
-		guiText.text = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Floor(currentTime / 60), currentTime % 60, (currentTime * 100) % 100);
+		guiText.text = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Floor(currentTime / 60), Mathf.Floor(currentTime % 60), Mathf.Floor((currentTime * 100) % 100));
 	}
 }

@@ -33,10 +33,10 @@ public class extra_unlockvehicle : MonoBehaviour {
         this.transform.Rotate(0, this.rotateSpeed*Time.deltaTime, 0);
         idozito = idozito - Time.deltaTime;
         if (idozitett) {
-            // During the last second the pickup shrinks by 1.1 per second on each axis, so a unit
-            // scale nearly reaches zero before removal.
+            // During the last second the pickup shrinks by 1.1 per second on each axis, down to
+            // zero, so a unit scale vanishes just before removal.
             if (!(1 <= idozito))
-                this.transform.localScale = this.transform.localScale - new Vector3(1.1f, 1.1f, 1.1f) * Time.deltaTime;
+                this.transform.localScale = Vector3.Max(this.transform.localScale - new Vector3(1.1f, 1.1f, 1.1f) * Time.deltaTime, Vector3.zero);
             if (!(0.001f <= idozito))
                 Destroy(this.gameObject);
         }

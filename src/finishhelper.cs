@@ -13,6 +13,8 @@ public class finishhelper : MonoBehaviour
     public int playerlap;
     public virtual void Start()
     {
+        if (!finish)
+            finish = GameObject.FindGameObjectWithTag("finish");
         ((finishzaszlo) finish.GetComponent(typeof(finishzaszlo))).canfinish = false;
     }
     

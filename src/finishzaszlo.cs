@@ -158,11 +158,11 @@ public class finishzaszlo : MonoBehaviour
         GameObject.FindWithTag("MainCamera").transform.position = cameraPosition;
         ((place) placenumber.GetComponent(typeof(place))).placenumber = Playerpos;
         currenttimenow = ((Korido) ido.GetComponent(typeof(Korido))).currentTime;
-        // Worked example: 125.37 seconds gives 2 minutes, 5.37 seconds shown as 05, and a fraction
-        // of 37, so "02:05:37".
+        // Worked example: 125.37 seconds gives 2 minutes, 5 seconds and a fraction of 37, so
+        // "02:05:37".
         minutes = Mathf.Floor(currenttimenow / 60);
-        seconds = currenttimenow % 60;
-        fraction = (currenttimenow * 100) % 100;
+        seconds = Mathf.Floor(currenttimenow % 60);
+        fraction = Mathf.Floor((currenttimenow * 100) % 100);
         racetime = String.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
         ((Korido) ido.GetComponent(typeof(Korido))).enabled = false;
         // Only a strictly lower time is saved; with no stored best the stored 0 is never beaten,

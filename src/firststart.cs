@@ -41,8 +41,8 @@ public class firststart : MonoBehaviour {
 	public void Update () {
 		if(firstrun) {
 
-			// This branch also unlocks the pimp items but does not reset best times, so any stored
-			// race times survive.
+			// This branch also unlocks the pimp items but does not reset best times: any stored
+			// race times survive, and races with none get the default of 360.
 			if(everythingisunlocked==true) {
 				PlayerPrefs.SetInt("raceunlocked",16);
 				PlayerPrefs.SetInt("vehicle0unlocked",1);
@@ -117,13 +117,14 @@ public class firststart : MonoBehaviour {
 
 		PlayerPrefs.SetInt("pimp32unlocked",1);
 		PlayerPrefs.SetInt("pimp33unlocked",1);
+		for(int i=0; i<25; i++) PlayerPrefs.SetFloat("race"+i+"highscore",PlayerPrefs.GetFloat("race"+i+"highscore",360));
 
 
 		}
 
 			if(everythingisunlocked==false) {
-				// Both branches unlock the same races and vehicles; only this branch writes
-				// default best times.
+				// Both branches unlock the same races and vehicles; only this branch resets
+				// best times to the default.
 				PlayerPrefs.SetInt("raceunlocked",16);
 				PlayerPrefs.SetInt("vehicle0unlocked",1);
 		PlayerPrefs.SetInt("vehicle1unlocked",1);

@@ -100,7 +100,7 @@ public class player_xwing_control : MonoBehaviour
 	 	
 		ContactPoint contact = new ContactPoint();
 		
-		if(GameObject.FindWithTag("Empire"))
+		if(collision.gameObject.CompareTag("Empire"))
 		{
 			
 			contact = (ContactPoint)collision.contacts[0];
@@ -110,7 +110,7 @@ public class player_xwing_control : MonoBehaviour
 			UnityEngine.Object.DestroyObject(GameObject.FindWithTag("Player"));
 		}
 		
-		if(GameObject.FindWithTag("Tunnel"))
+		if(collision.gameObject.CompareTag("Tunnel"))
 		{
 			contact = (ContactPoint)collision.contacts[0];
 		

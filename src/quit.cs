@@ -92,10 +92,11 @@ public class quit : MonoBehaviour
 	public virtual void Update()
 	{
 		timer += Time.deltaTime;
-		// Same one-second guard as Continue; timer is not reset on this path, so reopening the
-		// screen gives no delay.
+		// Same one-second guard as Continue, and the timer is reset the same way, so reopening
+		// the screen gives the delay again.
 		if (Input.GetKey(KeyCode.Escape) && (!((timer <= 1f))))
 		{
+			timer = 0;
 			this.mainmenu.SetActive(true);
 			this.gameObject.SetActive(false);
 		}

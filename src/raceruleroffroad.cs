@@ -35,11 +35,11 @@ public class raceruleroffroad : MonoBehaviour
 	{
 		playernumber = PlayerPrefs.GetInt("vehicle");
 		ellenfelekszama = 3;
+		maximumezekazautok = enemys.Length;
 		int num = 0;
 		while ((num < ellenfelekszama))
 		{
-			// Both bounds are never assigned and stay 0, so Range(0, 0) returns 0 and every
-			// opponent uses enemys[0].
+			// The bounds 0 and enemys.Length let every opponent be any of the prefabs.
 			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(enemys[UnityEngine.Random.Range(minimumezekazautok, maximumezekazautok)], startpoz[(num + 1)].transform.position, startpoz[(num + 1)].transform.rotation);
 			gameObject.name = "ellenfel" + (num + 1);
 			gameObject.tag = "ellenfel" + (num + 1);

@@ -46,6 +46,6 @@ public class savehighscore : MonoBehaviour {
 	}
 
 	private string Ido(float t) {
-		return string.Format("{0:00}:{1:00}:{2:00}", Mathf.Floor(t / 60), t % 60, (t * 100) % 100);
+		return string.Format("{0:00}:{1:00}:{2:00}", Mathf.Floor(t / 60), Mathf.Floor(t % 60), Mathf.Floor((t * 100) % 100));
 	}
 }

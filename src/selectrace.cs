@@ -128,18 +128,18 @@ public class selectrace : MonoBehaviour
     }
 
     /// <summary>
-    /// Splits the stored seconds into minutes, seconds and hundredths, e.g. 125.37 gives 2, 5.37
-    /// and 37.
+    /// Splits the stored seconds into minutes, seconds and hundredths, e.g. 125.37 gives 2, 5 and
+    /// 37.
     /// </summary>
     public void Converttime()
     {
         bestracepos = PlayerPrefs.GetInt("level" + selectedrace + "bestpospos");
         bestraceido = PlayerPrefs.GetFloat("race" + selectedrace + "highscore");
         raceminutes = Mathf.Floor(bestraceido / 60);
-        raceseconds = bestraceido % 60;
-        racefraction = (bestraceido * 100) % 100;
+        raceseconds = Mathf.Floor(bestraceido % 60);
+        racefraction = Mathf.Floor((bestraceido * 100) % 100);
 
-        // Rounding in the format could print 59.6 seconds as 60, so the minute is carried here.
+        // The seconds are truncated above, so they stay below 60 and no minute is carried here.
         if (Mathf.Round(raceseconds) == 60)
         {
             raceseconds = 0;

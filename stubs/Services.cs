@@ -44,7 +44,7 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key) => Values.TryGetValue(key, out object v) && v is int i ? i : 0;
-        public static float GetFloat(string key) => Values.TryGetValue(key, out object v) && v is float f ? f : 0;
+        public static float GetFloat(string key, float defaultValue = 0) => Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         public static string GetString(string key) => Values.TryGetValue(key, out object v) && v is string s ? s : "";
         public static void SetInt(string key, int value) => Set(key, value);
         public static void SetFloat(string key, float value) => Set(key, value);

@@ -11,15 +11,16 @@ public class RuleTests : Game
     [Fact]
     public void FirstRunIsForcedByItsSwitchesOrByANegativeMark()
     {
-        Launch();
-        PlayerPrefs.SetInt("sfx", 0);
-        PlayerPrefs.SetFloat("race3highscore", 100);
         Host.Register("firststart", () =>
         {
             var start = new GameObject("firststart").AddComponent<firststart>();
             start.forcefirstrun = true;
             start.everythingisunlocked = true;
         });
+        Launch();
+        Assert.Equal(360f, PlayerPrefs.GetFloat("race3highscore"));
+        PlayerPrefs.SetInt("sfx", 0);
+        PlayerPrefs.SetFloat("race3highscore", 100);
         Launch();
         Assert.Equal(1, PlayerPrefs.GetInt("sfx"));
         Assert.Equal(1, PlayerPrefs.GetInt("pimp33unlocked"));

@@ -39,6 +39,9 @@ public class SceneryTests : Game
         GameObject wall = new GameObject("wall") { tag = "Empire" };
         wall.AddComponent<Collider>();
         wall.transform.position = ship.transform.position + ship.transform.forward * 1.5f;
+        new GameObject("rock").AddComponent<Collider>().transform.position = ship.transform.position;
+        Host.Frame();
+        Assert.NotNull(GameObject.Find("ship"));
         ship.SendMessage("OnEndGame");
         Vector3 stopped = ship.transform.position;
         Host.Run(1);
