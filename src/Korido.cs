@@ -19,6 +19,11 @@ public class Korido : MonoBehaviour {
 		if (lap1) aktualiskoridolap1 += Time.deltaTime;
 		if (lap2) aktualiskoridolap2 += Time.deltaTime;
 		if (lap3) aktualiskoridolap3 += Time.deltaTime;
-		guiText.text = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Floor(currentTime / 60), Mathf.Floor(currentTime % 60), Mathf.Floor((currentTime * 100) % 100));
+		guiText.text = Ido(currentTime);
+	}
+
+	/// <summary>Shows a time in seconds as minutes:seconds:hundredths, each truncated.</summary>
+	public static string Ido(float t) {
+		return string.Format("{0:00}:{1:00}:{2:00}", Mathf.Floor(t / 60), Mathf.Floor(t % 60), Mathf.Floor((t * 100) % 100));
 	}
 }

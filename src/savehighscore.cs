@@ -37,15 +37,11 @@ public class savehighscore : MonoBehaviour {
 		GUI.skin = TrakiSkin;
 		GUI.color = Color.white;
 		GUI.Box(new Rect(Screen.width / 4, Screen.height / 8, Screen.width / 2, Screen.height / 2),
-			"Lap 1: " + Ido(korido1) + "\nLap 2: " + Ido(korido2) + "\nLap 3: " + Ido(korido3) + "\nTotal: " + Ido(osszido));
+			"Lap 1: " + Korido.Ido(korido1) + "\nLap 2: " + Korido.Ido(korido2) + "\nLap 3: " + Korido.Ido(korido3) + "\nTotal: " + Korido.Ido(osszido));
 		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height - Screen.height / 8 * 2, Screen.width / 4, Screen.height / 8), "MENU")) {
 			Time.timeScale = 1;
 			PlayerPrefs.SetString("racename", "selectingscreen");
 			GameObject.Find("loadinghelper").GetComponent<loadinghelper>().loadingscreen.SetActive(true);
 		}
-	}
-
-	private string Ido(float t) {
-		return string.Format("{0:00}:{1:00}:{2:00}", Mathf.Floor(t / 60), Mathf.Floor(t % 60), Mathf.Floor((t * 100) % 100));
 	}
 }
