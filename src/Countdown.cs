@@ -53,6 +53,4 @@ public class Countdown : MonoBehaviour
             UpdateTimerText();
         }
     }
-
-    public virtual void Main () {}
 }

@@ -35,6 +35,4 @@ public class FarObjectDestructor : MonoBehaviour
 		}
 		
 	}
-
-    public virtual void Main () {}
 }

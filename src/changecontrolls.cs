@@ -55,8 +55,4 @@ idozito += Time.deltaTime;
 	
 	
 }
-    
-    
-    
-   public virtual void Main () {}
 }

@@ -11,9 +11,6 @@ public class copyguitext : MonoBehaviour {
 		gameObject.guiText.text = copythis.guiText.text;
 		
 	}
-	
-	public void Main(){
-	}
 
 		
 	}

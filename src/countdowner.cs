@@ -30,7 +30,4 @@ public class countdowner : MonoBehaviour
        kovetkezo.SetActive(true);
        UnityEngine.Object.DestroyObject(gameObject);
    }
-
-  
-   public virtual void Main () {}
 }

@@ -17,7 +17,4 @@ public class dummy : MonoBehaviour {
 		thisTransform.rotation = Quaternion.Slerp(thisTransform.rotation, Quaternion.LookRotation(target.position - thisTransform.position), (3 * Time.deltaTime));
 		thisTransform.position += ((thisTransform.forward * moveSpeed) * Time.deltaTime);
 	}
-	
-	public virtual void Main() {
-	}
 }

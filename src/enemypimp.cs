@@ -17,8 +17,5 @@ public class enemypimp : MonoBehaviour {
 		if (!kellenek)
 		 Object.DestroyObject(gameObject);
 	}
-
-		public void Main(){
-	}
 		
 	}

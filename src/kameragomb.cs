@@ -40,8 +40,4 @@ public virtual void Update () {
 	}
 
 }
-
-
-
-   public virtual void Main () {}
 }

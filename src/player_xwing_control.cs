@@ -118,6 +118,4 @@ public class player_xwing_control : MonoBehaviour
 			UnityEngine.Object.DestroyObject(GameObject.FindWithTag("Player"));
 		}
     }
-	
-    public virtual void Main () {}
 }

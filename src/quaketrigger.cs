@@ -21,10 +21,6 @@ public class quaketrigger : MonoBehaviour
 
 	public int triggercounter;
 
-    public quaketrigger()
-    {
-    }
-
 	public virtual void Update()
 	{
 		// Counts frames, not seconds, so the 70-frame cooldown lasts longer on slower devices.
@@ -54,9 +50,4 @@ public class quaketrigger : MonoBehaviour
 			johetarenges = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
 }

@@ -26,10 +26,6 @@ public class quit : MonoBehaviour
 
 	public GameObject mainmenu;
 
-    public quit()
-    {
-    }
-
 	public virtual void Start()
 	{
 		// Both managers are optional; the messages go out only when the objects exist in the
@@ -101,9 +97,4 @@ public class quit : MonoBehaviour
 			this.gameObject.SetActive(false);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
 }

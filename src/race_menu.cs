@@ -27,7 +27,8 @@ public class race_menu : MonoBehaviour
 
 	public GameObject kamera1;
 
-	public bool startbubbonvisible;
+	// Start button is shown by default unless the tutorial path hides it.
+	public bool startbubbonvisible = true;
 
 	public bool restartmusic;
 
@@ -46,12 +47,6 @@ public class race_menu : MonoBehaviour
 	public GUIText tutortext;
 
 	public GameObject tutorial;
-
-    public race_menu()
-    {
-        // Start button is shown by default unless the tutorial path hides it.
-        startbubbonvisible = true;
-    }
 
 	public virtual void Start()
 	{
@@ -278,9 +273,4 @@ public class race_menu : MonoBehaviour
 		audio.clip = myMusic[UnityEngine.Random.Range(0, myMusic.Length)];
 		audio.Play();
 	}
-
-	public virtual void Main()
-	{
-	}
-
 }

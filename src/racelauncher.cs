@@ -7,8 +7,6 @@ public class racelauncher : MonoBehaviour
 {
 	private String racename;
 
-	public racelauncher () {}
-
 	/// <summary>
 	/// Unity runs an IEnumerator Start as a coroutine: one second on the loading screen, then the
 	/// level saved as "racename".
@@ -18,8 +16,5 @@ public class racelauncher : MonoBehaviour
 		racename = PlayerPrefs.GetString("racename");
 		yield return new WaitForSeconds(1f);
 		Application.LoadLevel(racename);
-	}
-	public virtual void Main()
-	{
 	}
 }

@@ -12,7 +12,7 @@ public class raceruler : MonoBehaviour
 {
 	public bool testsetup;
 
-	public int playernumber;
+	public int playernumber = 1;
 
 	public int racetype;
 
@@ -31,11 +31,6 @@ public class raceruler : MonoBehaviour
 	public GameObject[] startzaszlo;
 
 	public GameObject[] finishzaszlo;
-
-    public raceruler()
-    {
-        playernumber = 1;
-    }
 
 	public virtual void Awake()
 	{
@@ -134,8 +129,4 @@ public class raceruler : MonoBehaviour
 			this.finishzaszlo[1].SetActive(true);
 		}
 	}
-	public virtual void Main()
-	{
-	}
-
 }

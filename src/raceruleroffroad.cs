@@ -10,7 +10,7 @@ using UnityScript.Lang;
 [Serializable]
 public class raceruleroffroad : MonoBehaviour
 {
-	public int playernumber;
+	public int playernumber = 1;
 
 	private int minimumezekazautok;
 
@@ -25,11 +25,6 @@ public class raceruleroffroad : MonoBehaviour
 	public Transform[] startpoz;
 
 	public Transform[] starttarget;
-
-    public raceruleroffroad()
-    {
-        playernumber = 1;
-    }
 
 	public virtual void Awake()
 	{
@@ -56,8 +51,4 @@ public class raceruleroffroad : MonoBehaviour
 		(((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control)))).target = starttarget[0];
 		(((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control)))).lastcheckpoint = starttarget[0];
 	}
-	public virtual void Main()
-	{
-	}
-
 }

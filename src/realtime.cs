@@ -14,9 +14,4 @@ public class realtime : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
-
 }

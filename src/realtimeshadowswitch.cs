@@ -18,9 +18,4 @@ public class realtimeshadowswitch : MonoBehaviour
 		// One-shot setting, so the component removes itself after Start.
 		UnityEngine.Object.DestroyObject(this);
 	}
-
-	public virtual void Main()
-	{
-	}
-
 }
