@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Checkpoint that is also the finish line: it steers each opponent on to the next target, counts
@@ -307,7 +306,7 @@ public class finish_vulcan1 : MonoBehaviour
             Playerpos++;
         if (ellen11kor == 3 && !(ellen11racetime >= playerracetime))
             Playerpos++;
-        finished.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Finished on ", Playerpos.ToString()), " place");
+        finished.guiText.text = "Finished on " + Playerpos + " place";
         // Places 1 and 2 unlock the track key in ujpalya; only first place also sets the prize key
         // in nyeremeny.
         if (!(Playerpos >= 2.5f))

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Midway trigger that only allows finishing after the player has passed it three times, preventing
@@ -21,7 +20,7 @@ public class finishhelper : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         // Matches on the object's name, not its tag.
-        if (RuntimeServices.EqualityOperator(other.gameObject.name, "Player"))
+        if (other.gameObject.name == "Player")
         {
             if (!finish)
                 finish = GameObject.FindGameObjectWithTag("finish");

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Finish line used with finishhelper: counts laps for five tagged opponents and the player, ranks
@@ -40,7 +39,7 @@ public class finishzaszlo : MonoBehaviour
         selectedrace = PlayerPrefs.GetInt("raceselected");
         // Best time is stored under a key built from the race index, for example "race2highscore";
         // a missing key reads as 0.
-        currenthighscore = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition("race", selectedrace), "highscore"));
+        currenthighscore = PlayerPrefs.GetFloat("race" + selectedrace + "highscore");
         ido = GameObject.FindWithTag("ido");
         placenumber = GameObject.FindWithTag("eredmenyek");
         lapsgui = ((guihelper) GameObject.Find("controls").GetComponent(typeof(guihelper))).laps;
@@ -133,7 +132,7 @@ public class finishzaszlo : MonoBehaviour
             {
                 playerlap++;
                 // The total of 3 in the text is fixed and does not follow maxracelaps.
-                lapsgui.guiText.text = RuntimeServices.op_Addition(playerlap, "/3 Laps");
+                lapsgui.guiText.text = playerlap + "/3 Laps";
             }
         }
     }
@@ -168,7 +167,7 @@ public class finishzaszlo : MonoBehaviour
         // Only a strictly lower time is saved; with no stored best the stored 0 is never beaten,
         // so no time is saved.
         if (!(currenttimenow >= currenthighscore))
-            PlayerPrefs.SetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition("race", selectedrace), "highscore"), currenttimenow);
+            PlayerPrefs.SetFloat("race" + selectedrace + "highscore", currenttimenow);
         PlayerPrefs.SetInt("hp", healthpoints);
         // Removes only this script, so a later crossing cannot run the finish again.
         UnityEngine.Object.Destroy(this);
