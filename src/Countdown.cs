@@ -26,7 +26,7 @@ public class Countdown : MonoBehaviour
 
     public virtual void Awake ()
     {
-        textfield = ((GUIText)GetComponent(typeof(GUIText)));
+        textfield = (GUIText)GetComponent(typeof(GUIText));
         UpdateTimerText();
         StartCoroutine_Auto(TimerTick());
     }
@@ -35,8 +35,8 @@ public class Countdown : MonoBehaviour
     {
         // For 90 seconds this gives minutes 1 and seconds 30, shown as "01:30:00" while fraction
         // is 0.
-        minutes = (int)currentTime / 60;
-        seconds = (int)currentTime % 60;
+        minutes = currentTime / 60;
+        seconds = currentTime % 60;
         
 
 

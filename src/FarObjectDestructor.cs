@@ -14,12 +14,12 @@ public class FarObjectDestructor : MonoBehaviour
 	{
 		myTransform = gameObject.transform;
 		
-		target = (Transform)(GameObject.Find("Player")).transform;
+		target = GameObject.Find("Player").transform;
 		
 		// The integer pref counts as on only when it is at least 1. Otherwise this object's audio
 		// is muted.
-		if(((Behaviour)((Component)this).audio != null) && !(PlayerPrefs.GetInt("sfx") >= 0.5))
-			((Behaviour)((Component)this).audio).enabled = false;
+		if(audio != null && !(PlayerPrefs.GetInt("sfx") >= 0.5))
+			audio.enabled = false;
 	}
 	
     public virtual void Update()

@@ -69,9 +69,8 @@ public class finish_vulcan1 : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         // Random sideways offset handed to the opponent so cars do not all aim at the same point;
-        // the int cast makes it a whole number from -5 to 4, as the int Range excludes its upper
-        // bound.
-        veletlen = new Vector3(((int) UnityEngine.Random.Range(-5, 5)), ((float) 0), ((float) 2));
+        // the int Range gives a whole number from -5 to 4, as it excludes its upper bound.
+        veletlen = new Vector3(UnityEngine.Random.Range(-5, 5), 0, 2);
         if (other.gameObject.CompareTag("ellenfel1") && !raceended)
         {
             ((enemi_traktors) GameObject.FindWithTag("ellenfel1").GetComponent(typeof(enemi_traktors))).target = hova;
@@ -319,7 +318,7 @@ public class finish_vulcan1 : MonoBehaviour
         Transform player = ((Transform) GameObject.FindWithTag("Player").GetComponent(typeof(Transform)));
         // The pivot appears 2 units above the finish line but is parented to the player, so it
         // moves with the car from then on.
-        Transform camCenter = ((Transform) Instantiate(centerforcam, transform.position + new Vector3(((float) 0), 2f, ((float) 0)), Quaternion.identity));
+        Transform camCenter = (Transform) Instantiate(centerforcam, transform.position + new Vector3(0, 2f, 0), Quaternion.identity);
         camCenter.parent = player;
         ((SmoothFollow) GameObject.FindWithTag("MainCamera").GetComponent(typeof(SmoothFollow))).enabled = false;
         ((Transform) GameObject.FindWithTag("MainCamera").GetComponent(typeof(Transform))).parent = camCenter;

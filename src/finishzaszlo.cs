@@ -142,18 +142,16 @@ public class finishzaszlo : MonoBehaviour
         ((Camera) GameObject.FindWithTag("MainCamera").GetComponent(typeof(Camera))).fieldOfView = 70;
         // Places 1 to 3 spawn parade, any worse place spawns ooo.
         if (Playerpos <= 3)
-            UnityEngine.Object.Instantiate(parade, ((Transform) transform).position, ((Transform) transform).rotation);
+            UnityEngine.Object.Instantiate(parade, transform.position, transform.rotation);
         if (Playerpos > 3)
-            UnityEngine.Object.Instantiate(ooo, ((Transform) transform).position, ((Transform) transform).rotation);
+            UnityEngine.Object.Instantiate(ooo, transform.position, transform.rotation);
         healthpoints = ((new_traki_control) GameObject.Find("Player").GetComponent(typeof(new_traki_control))).health;
-        ((Transform) GameObject.FindWithTag("MainCamera").transform).parent = null;
+        GameObject.FindWithTag("MainCamera").transform.parent = null;
         ((SmoothFollow) GameObject.FindWithTag("MainCamera").GetComponent(typeof(SmoothFollow))).enabled = false;
         GameObject.FindWithTag("MainCamera").AddComponent(typeof(followdummy));
         // Camera is detached, given followdummy and pushed to z = -10 in world space.
-        int cameraDepth = -10;
         Vector3 cameraPosition = GameObject.FindWithTag("MainCamera").transform.position;
-        float newZ = cameraDepth;
-        cameraPosition.z = newZ;
+        cameraPosition.z = -10;
         GameObject.FindWithTag("MainCamera").transform.position = cameraPosition;
         ((place) placenumber.GetComponent(typeof(place))).placenumber = Playerpos;
         currenttimenow = ((Korido) ido.GetComponent(typeof(Korido))).currentTime;

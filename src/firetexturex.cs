@@ -14,8 +14,8 @@ public class firetexturex : MonoBehaviour
     public virtual void Start()
     {
         // Random 10 to 14 frames per step so fires placed together do not move in sync.
-        lassit = ((int) UnityEngine.Random.Range(10, 15));
-        texture = ((Texture2D) ((UnityEngine.Material) ((Renderer) renderer).material).mainTexture);
+        lassit = UnityEngine.Random.Range(10, 15);
+        texture = (Texture2D) renderer.material.mainTexture;
     }
     
     public virtual void Update()
@@ -25,11 +25,9 @@ public class firetexturex : MonoBehaviour
         // steps.
         if (later > lassit)
         {
-            float newOffsetX = ((Vector2) ((UnityEngine.Material) ((Renderer) renderer).material).mainTextureOffset).x + number;
-            Vector2 offset = (Vector2) ((UnityEngine.Material) ((Renderer) renderer).material).mainTextureOffset;
-            float offsetX = newOffsetX;
-            offset.x = offsetX;
-            ((UnityEngine.Material) ((Renderer) renderer).material).mainTextureOffset = offset;
+            Vector2 offset = renderer.material.mainTextureOffset;
+            offset.x += number;
+            renderer.material.mainTextureOffset = offset;
             later = 0;
         }
     }

@@ -98,12 +98,12 @@ public class player_xwing_control : MonoBehaviour
 	 public virtual void OnCollisionEnter( Collision collision) 
 	{
 	 	
-		ContactPoint contact = new ContactPoint();
+		ContactPoint contact;
 		
 		if(collision.gameObject.CompareTag("Empire"))
 		{
 			
-			contact = (ContactPoint)collision.contacts[0];
+			contact = collision.contacts[0];
 		
 			// The explosion is placed 5 units out along the contact normal.
 			UnityEngine.Object.Instantiate(explosion, contact.point + (contact.normal *5), Quaternion.identity);
@@ -112,7 +112,7 @@ public class player_xwing_control : MonoBehaviour
 		
 		if(collision.gameObject.CompareTag("Tunnel"))
 		{
-			contact = (ContactPoint)collision.contacts[0];
+			contact = collision.contacts[0];
 		
 			UnityEngine.Object.Instantiate(explosion, contact.point + (contact.normal *5), Quaternion.identity);
 			UnityEngine.Object.DestroyObject(GameObject.FindWithTag("Player"));

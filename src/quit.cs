@@ -68,13 +68,13 @@ public class quit : MonoBehaviour
 		// text.
 		GUI.color = Color.white;
 		GUI.contentColor = Color.green;
-		if (GUI.Button(new Rect((Screen.width / 2), (Screen.height - (Screen.height / 2)), ((float)(Screen.width / 4)), ((float)(Screen.height / 8))), "LEAVE"))
+		if (GUI.Button(new Rect(Screen.width / 2, Screen.height - Screen.height / 2, Screen.width / 4, Screen.height / 8), "LEAVE"))
 		{
 			Application.Quit();
 		}
 		// Continue works only after more than one second on screen, so the click or Escape that
 		// opened this screen cannot close it right away.
-		if (GUI.Button(new Rect((((Screen.width / 2) - (Screen.width / 8)) - (Screen.width / 8)), (Screen.height - (Screen.height / 2)), ((float)(Screen.width / 4)), ((float)(Screen.height / 8))), "CONTINUE") && (!((timer <= 1f))))
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8 - Screen.width / 8, Screen.height - Screen.height / 2, Screen.width / 4, Screen.height / 8), "CONTINUE") && (!((timer <= 1f))))
 		{
 			timer = 0;
 			this.mainmenu.SetActive(true);

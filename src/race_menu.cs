@@ -172,7 +172,7 @@ public class race_menu : MonoBehaviour
 		{
 			GUI.contentColor = Color.green;
 			// Holding space also starts the race, mirroring the button press.
-			if (GUI.Button(new Rect(((Screen.width / 2) - (Screen.width / 8)), (Screen.height - ((Screen.height / 8) * 2.7f)), ((float)(Screen.width / 4)), ((float)(Screen.height / 8))), "START") || Input.GetKey("space"))
+			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height - Screen.height / 8 * 2.7f, Screen.width / 4, Screen.height / 8), "START") || Input.GetKey("space"))
 			{
 				if (!(0.5f >= PlayerPrefs.GetInt("music")))
 				{
@@ -218,7 +218,7 @@ public class race_menu : MonoBehaviour
 				startbubbonvisible = false;
 			}
 			GUI.contentColor = Color.white;
-			if (GUI.Button(new Rect(0, (Screen.height - ((Screen.height / 8) * 2)), ((float)(Screen.width / 4)), ((float)(Screen.height / 8))), "Back"))
+			if (GUI.Button(new Rect(0, Screen.height - Screen.height / 8 * 2, Screen.width / 4, Screen.height / 8), "Back"))
 			{
 				Time.timeScale = 1;
 				PlayerPrefs.SetString("racename", "selectingscreen");
@@ -238,14 +238,14 @@ public class race_menu : MonoBehaviour
 		if (tutorialquestion)
 		{
 			tutortext.text = "You Want To See A Tutorial?";
-			if (GUI.Button(new Rect((((Screen.width / 2) + (Screen.width / 8)) - (Screen.width / 8)), (Screen.height - (Screen.height / 2)), ((float)(Screen.width / 4)), ((float)(Screen.height / 8))), "Of course I am!"))
+			if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 8 - Screen.width / 8, Screen.height - Screen.height / 2, Screen.width / 4, Screen.height / 8), "Of course I am!"))
 			{
 				tutortext.text = string.Empty;
 				tutorial.SetActive(true);
 				tutorialquestion = false;
 				startbubbonvisible = false;
 			}
-			if (GUI.Button(new Rect((((Screen.width / 2) - (Screen.width / 8)) - (Screen.width / 8)), (Screen.height - (Screen.height / 2)), ((float)(Screen.width / 4)), ((float)(Screen.height / 8))), "The Hell With It!"))
+			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8 - Screen.width / 8, Screen.height - Screen.height / 2, Screen.width / 4, Screen.height / 8), "The Hell With It!"))
 			{
 				// Declining stores the flag so the question is skipped on later visits; accepting
 				// does not store it.
