@@ -39,7 +39,7 @@ public class quaketrigger : MonoBehaviour
 			// chance.
 			if (!((veletlen1 >= 1f)))
 			{
-				(((quakerise)quakeobject.GetComponent(typeof(quakerise)))).emelkedhet = true;
+				((quakerise)quakeobject.GetComponent(typeof(quakerise))).emelkedhet = true;
 				UnityEngine.Object.DestroyObject(magam);
 			}
 			// Any qualifying entry resets the cooldown, even when no quake starts.

@@ -71,19 +71,19 @@ public class race_menu : MonoBehaviour
         guitop = GameObject.Find("GUI_top");
 		guibottom = GameObject.Find("GUI_bottom");
 		controls = GameObject.Find("controllcontroller");
-		tutortext = (((GUIText)GameObject.Find("tutorialtext").GetComponent(typeof(GUIText))));
+		tutortext = (GUIText)GameObject.Find("tutorialtext").GetComponent(typeof(GUIText));
 	}
 
 	public virtual void Awake()
 	{
-		tutorial = (((tutorialhelper)GameObject.Find("tutorialhelper").GetComponent(typeof(tutorialhelper)))).tutorial;
-		loadingobject = (((loadinghelper)GameObject.Find("loadinghelper").GetComponent(typeof(loadinghelper)))).loadingscreen;
+		tutorial = ((tutorialhelper)GameObject.Find("tutorialhelper").GetComponent(typeof(tutorialhelper))).tutorial;
+		loadingobject = ((loadinghelper)GameObject.Find("loadinghelper").GetComponent(typeof(loadinghelper))).loadingscreen;
 		// PlayerPrefs ints compare against 0.5, so any stored value of 1 or more counts as on.
 		if ((!((PlayerPrefs.GetInt("music") <= 0.5f))))
 		{
 			playRandomMusic();
 		}
-		(((AudioSource)this.gameObject.GetComponent(typeof(AudioSource)))).volume = 0.75f;
+		((AudioSource)this.gameObject.GetComponent(typeof(AudioSource))).volume = 0.75f;
 		// The two checks are exclusive: tutorialquestion is false when the flag is 1 or more, true
 		// when it is 0 or less.
 		if ((!((PlayerPrefs.GetInt("therewasatutorial") <= 0.5f))))
@@ -182,32 +182,32 @@ public class race_menu : MonoBehaviour
 				// takes over.
 				kamera1.transform.parent = null;
 				UnityEngine.Object.DestroyObject(GameObject.Find("semmitarget"));
-				UnityEngine.Object.Destroy((((followdummy)kamera1.GetComponent(typeof(followdummy)))));
-				(((SmoothFollow)kamera1.GetComponent(typeof(SmoothFollow)))).enabled = true;
+				UnityEngine.Object.Destroy((followdummy)kamera1.GetComponent(typeof(followdummy)));
+				((SmoothFollow)kamera1.GetComponent(typeof(SmoothFollow))).enabled = true;
 				// Regular tracks start through the countdown; the offroad level releases the
 				// player and opponents immediately.
 				if ((Application.loadedLevelName != "offroad"))
 				{
 					countdownstarter.SetActive(true);
-					(((countdowner)countdownstarter.GetComponent(typeof(countdowner)))).enabled = true;
+					((countdowner)countdownstarter.GetComponent(typeof(countdowner))).enabled = true;
 				}
 				if ((Application.loadedLevelName == "offroad"))
 				{
 					// -1 is SleepTimeout.NeverSleep, keeping the screen awake during the race.
 					Screen.sleepTimeout = -1;
-					(((new_traki_control)GameObject.Find("Player").GetComponent(typeof(new_traki_control)))).enabled = true;
-					(((freeze)GameObject.Find("Player").GetComponent(typeof(freeze)))).release = true;
+					((new_traki_control)GameObject.Find("Player").GetComponent(typeof(new_traki_control))).enabled = true;
+					((freeze)GameObject.Find("Player").GetComponent(typeof(freeze))).release = true;
 					if ((GameObject.Find("ellenfel1") != null))
 					{
-						(((enemi_traktors)GameObject.Find("ellenfel1").GetComponent(typeof(enemi_traktors)))).enabled = true;
+						((enemi_traktors)GameObject.Find("ellenfel1").GetComponent(typeof(enemi_traktors))).enabled = true;
 					}
 					if ((GameObject.Find("ellenfel2") != null))
 					{
-						(((enemi_traktors)GameObject.Find("ellenfel2").GetComponent(typeof(enemi_traktors)))).enabled = true;
+						((enemi_traktors)GameObject.Find("ellenfel2").GetComponent(typeof(enemi_traktors))).enabled = true;
 					}
 					if ((GameObject.Find("ellenfel3") != null))
 					{
-						(((enemi_traktors)GameObject.Find("ellenfel3").GetComponent(typeof(enemi_traktors)))).enabled = true;
+						((enemi_traktors)GameObject.Find("ellenfel3").GetComponent(typeof(enemi_traktors))).enabled = true;
 					}
 					guitop.SetActive(true);
 					guibottom.SetActive(true);

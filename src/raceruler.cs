@@ -65,14 +65,14 @@ public class raceruler : MonoBehaviour
 			// Names and tags ellenfel1 to ellenfel5 match what quaketrigger and race_menu look
 			// for.
 			gameObject.tag = "ellenfel" + (num + 1);
-			(((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors)))).target = starttarget;
-			(((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors)))).lastcheckpoint = starttarget;
+			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).target = starttarget;
+			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).lastcheckpoint = starttarget;
 			num++;
 		}
 		GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(players[playernumber], startpoz[0].transform.position, startpoz[0].transform.rotation);
 		gameObject2.name = "Player";
-		(((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control)))).target = starttarget;
-		(((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control)))).lastcheckpoint = starttarget;
+		((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control))).target = starttarget;
+		((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control))).lastcheckpoint = starttarget;
 	}
 
 	public virtual void Update()
@@ -84,8 +84,8 @@ public class raceruler : MonoBehaviour
 		// Keeps one layout and destroys the other, matching start and finish flags; index 0
 		// belongs to layout 1, index 1 to layout 2.
 		UnityEngine.Object.DestroyObject(startpoz2);
-		startpoz = (((pozhelper)startpoz1.GetComponent(typeof(pozhelper)))).poziciok;
-		starttarget = (((pozhelper)startpoz1.GetComponent(typeof(pozhelper)))).kezdetiitany;
+		startpoz = ((pozhelper)startpoz1.GetComponent(typeof(pozhelper))).poziciok;
+		starttarget = ((pozhelper)startpoz1.GetComponent(typeof(pozhelper))).kezdetiitany;
 		if ((startzaszlo[0] != null))
 		{
 			startzaszlo[0].SetActive(true);
@@ -107,8 +107,8 @@ public class raceruler : MonoBehaviour
 	public virtual void Szakasz2()
 	{
 		UnityEngine.Object.DestroyObject(startpoz1);
-		startpoz = (((pozhelper)startpoz2.GetComponent(typeof(pozhelper)))).poziciok;
-		starttarget = (((pozhelper)startpoz2.GetComponent(typeof(pozhelper)))).kezdetiitany;
+		startpoz = ((pozhelper)startpoz2.GetComponent(typeof(pozhelper))).poziciok;
+		starttarget = ((pozhelper)startpoz2.GetComponent(typeof(pozhelper))).kezdetiitany;
 		if ((startzaszlo[0] != null))
 		{
 			UnityEngine.Object.DestroyObject(startzaszlo[0]);

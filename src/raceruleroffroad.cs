@@ -35,17 +35,17 @@ public class raceruleroffroad : MonoBehaviour
 			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(enemys[UnityEngine.Random.Range(minimumezekazautok, maximumezekazautok)], startpoz[(num + 1)].transform.position, startpoz[(num + 1)].transform.rotation);
 			gameObject.name = "ellenfel" + (num + 1);
 			gameObject.tag = "ellenfel" + (num + 1);
-			(((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors)))).target = starttarget[(num + 1)];
-			(((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors)))).lastcheckpoint = starttarget[(num + 1)];
-			(((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors)))).maxSpeed *= 0.65f;
-			(((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors)))).atlagspeed *= 0.65f;
-			(((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors)))).speed *= 0.65f;
+			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).target = starttarget[(num + 1)];
+			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).lastcheckpoint = starttarget[(num + 1)];
+			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).maxSpeed *= 0.65f;
+			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).atlagspeed *= 0.65f;
+			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).speed *= 0.65f;
 			num++;
 		}
 		// startpoz and starttarget need ellenfelekszama + 1 entries, with index 0 for the player.
 		GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(players[playernumber], startpoz[0].transform.position, startpoz[0].transform.rotation);
 		gameObject2.name = "Player";
-		(((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control)))).target = starttarget[0];
-		(((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control)))).lastcheckpoint = starttarget[0];
+		((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control))).target = starttarget[0];
+		((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control))).lastcheckpoint = starttarget[0];
 	}
 }

@@ -10,7 +10,7 @@ public class realtimeshadowswitch : MonoBehaviour
 		// them off.
 		if ((!((0.5f <= PlayerPrefs.GetInt("trakishadows")))))
 		{
-			(((Light)GameObject.FindWithTag("nap").GetComponent(typeof(Light)))).shadows = LightShadows.None;
+			((Light)GameObject.FindWithTag("nap").GetComponent(typeof(Light))).shadows = LightShadows.None;
 		}
 		// One-shot setting, so the component removes itself after Start.
 		UnityEngine.Object.DestroyObject(this);
