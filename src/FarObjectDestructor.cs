@@ -18,7 +18,7 @@ public class FarObjectDestructor : MonoBehaviour
 		
 		// The integer pref counts as on only when it is at least 1. Otherwise this object's audio
 		// is muted.
-		if(audio != null && !(PlayerPrefs.GetInt("sfx") >= 0.5))
+		if(audio != null && PlayerPrefs.GetInt("sfx") < 0.5)
 			audio.enabled = false;
 	}
 	

@@ -15,7 +15,7 @@ public class fadestroyed : MonoBehaviour
         {
             // Breaks only when the hitter moves faster than torosebesseg; the hitter must have a
             // Rigidbody.
-            if (!(other.gameObject.rigidbody.velocity.magnitude <= this.torosebesseg))
+            if (other.gameObject.rigidbody.velocity.magnitude > this.torosebesseg)
             {
                 // A new Rigidbody with mass suly lets the impact push the object, where before it
                 // stood fixed.

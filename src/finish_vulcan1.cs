@@ -231,14 +231,14 @@ public class finish_vulcan1 : MonoBehaviour
                 playerkor++;
                 // A lap only advances the display when its lap time is over 70; a faster lap still
                 // increments playerkor, so the next checks look at the following lap number.
-                if (playerkor == 1 && !(((Korido) ido.GetComponent(typeof(Korido))).aktualiskoridolap1 <= 70))
+                if (playerkor == 1 && ((Korido) ido.GetComponent(typeof(Korido))).aktualiskoridolap1 > 70)
                 {
                     ((korszamlalo) korok.GetComponent(typeof(korszamlalo))).kor = 2;
                     ((Korido) ido.GetComponent(typeof(Korido))).lap1 = false;
                     ((Korido) ido.GetComponent(typeof(Korido))).lap2 = true;
                 }
                 
-                if (playerkor == 2 && !(((Korido) ido.GetComponent(typeof(Korido))).aktualiskoridolap2 <= 70))
+                if (playerkor == 2 && ((Korido) ido.GetComponent(typeof(Korido))).aktualiskoridolap2 > 70)
                 {
                     ((korszamlalo) korok.GetComponent(typeof(korszamlalo))).kor = 3;
                     ((Korido) ido.GetComponent(typeof(Korido))).lap2 = false;
@@ -246,7 +246,7 @@ public class finish_vulcan1 : MonoBehaviour
                 }
                 
                 // Third lap completes the race; the lap display stays at 3.
-                if (playerkor == 3 && !(((Korido) ido.GetComponent(typeof(Korido))).aktualiskoridolap3 <= 70))
+                if (playerkor == 3 && ((Korido) ido.GetComponent(typeof(Korido))).aktualiskoridolap3 > 70)
                 {
                     ((korszamlalo) korok.GetComponent(typeof(korszamlalo))).kor = 3;
                     ((Korido) ido.GetComponent(typeof(Korido))).lap3 = false;
@@ -283,35 +283,35 @@ public class finish_vulcan1 : MonoBehaviour
         ((savehighscore) eredmenyek.GetComponent(typeof(savehighscore))).osszido = ((Korido) ido.GetComponent(typeof(Korido))).currentTime;
         // An opponent ranks ahead only if it already completed three laps with a strictly smaller
         // time; a tie keeps the player ahead, and an opponent still racing is never counted.
-        if (ellen1kor == 3 && !(ellen1racetime >= playerracetime))
+        if (ellen1kor == 3 && ellen1racetime < playerracetime)
             Playerpos++;
-        if (ellen2kor == 3 && !(ellen2racetime >= playerracetime))
+        if (ellen2kor == 3 && ellen2racetime < playerracetime)
             Playerpos++;
-        if (ellen3kor == 3 && !(ellen3racetime >= playerracetime))
+        if (ellen3kor == 3 && ellen3racetime < playerracetime)
             Playerpos++;
-        if (ellen4kor == 3 && !(ellen4racetime >= playerracetime))
+        if (ellen4kor == 3 && ellen4racetime < playerracetime)
             Playerpos++;
-        if (ellen5kor == 3 && !(ellen5racetime >= playerracetime))
+        if (ellen5kor == 3 && ellen5racetime < playerracetime)
             Playerpos++;
-        if (ellen6kor == 3 && !(ellen6racetime >= playerracetime))
+        if (ellen6kor == 3 && ellen6racetime < playerracetime)
             Playerpos++;
-        if (ellen7kor == 3 && !(ellen7racetime >= playerracetime))
+        if (ellen7kor == 3 && ellen7racetime < playerracetime)
             Playerpos++;
-        if (ellen8kor == 3 && !(ellen8racetime >= playerracetime))
+        if (ellen8kor == 3 && ellen8racetime < playerracetime)
             Playerpos++;
-        if (ellen9kor == 3 && !(ellen9racetime >= playerracetime))
+        if (ellen9kor == 3 && ellen9racetime < playerracetime)
             Playerpos++;
-        if (ellen10kor == 3 && !(ellen10racetime >= playerracetime))
+        if (ellen10kor == 3 && ellen10racetime < playerracetime)
             Playerpos++;
-        if (ellen11kor == 3 && !(ellen11racetime >= playerracetime))
+        if (ellen11kor == 3 && ellen11racetime < playerracetime)
             Playerpos++;
         finished.guiText.text = "Finished on " + Playerpos + " place";
         // Places 1 and 2 unlock the track key in ujpalya; only first place also sets the prize key
         // in nyeremeny.
-        if (!(Playerpos >= 2.5f))
+        if (Playerpos < 2.5f)
         {
             PlayerPrefs.SetInt(ujpalya, 1);
-            if (!(Playerpos >= 1.5f))
+            if (Playerpos < 1.5f)
                 PlayerPrefs.SetInt(nyeremeny, 1);
         }
         

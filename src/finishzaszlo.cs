@@ -164,7 +164,7 @@ public class finishzaszlo : MonoBehaviour
         ((Korido) ido.GetComponent(typeof(Korido))).enabled = false;
         // Only a strictly lower time is saved; with no stored best the stored 0 is never beaten,
         // so no time is saved.
-        if (!(currenttimenow >= currenthighscore))
+        if (currenttimenow < currenthighscore)
             PlayerPrefs.SetFloat("race" + selectedrace + "highscore", currenttimenow);
         PlayerPrefs.SetInt("hp", healthpoints);
         // Removes only this script, so a later crossing cannot run the finish again.

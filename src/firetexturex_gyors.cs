@@ -21,7 +21,7 @@ public class firetexturex_gyors : MonoBehaviour
     public virtual void Update()
     {
         later += Time.deltaTime;
-        if (!(later <= lassit))
+        if (later > lassit)
         {
             Vector2 offset = renderer.material.mainTextureOffset;
             offset.x += number;

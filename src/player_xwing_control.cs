@@ -68,7 +68,7 @@ public class player_xwing_control : MonoBehaviour
 			
 			// Pitch comes from tilt only when both z and x are negative. |x| between the two
 			// thresholds is a dead zone and leaves y at zero.
-			if(!(_tilt.z >= 0) && !(_tilt.x >= 0))
+			if(_tilt.z < 0 && _tilt.x < 0)
 			{
 				if(_tiltX >= tiltPositiveYAxis)
 				{
@@ -81,7 +81,7 @@ public class player_xwing_control : MonoBehaviour
 					_input.y = -(((tiltNegativeYAxis - _tiltX) * (1/tiltNegativeYAxis)));
 				}
 			}
-			if(!(System.Math.Abs(_tilt.y) < tiltXAxisMinimum))
+			if(System.Math.Abs(_tilt.y) >= tiltXAxisMinimum)
 			{
 				// With 0.1 as minimum, y = 1 gives -(0.9 / 0.9) = -1.
 				_input.x = -(((_tilt.y - tiltXAxisMinimum) * (1/(1-tiltXAxisMinimum))));

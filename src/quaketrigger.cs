@@ -37,7 +37,7 @@ public class quaketrigger : MonoBehaviour
 			veletlen1 = UnityEngine.Random.Range(0, 15f);
 			// Random.Range with floats returns 0 to 15, so values below 1 give roughly a 1/15
 			// chance.
-			if (!((veletlen1 >= 1f)))
+			if (veletlen1 < 1f)
 			{
 				((quakerise)quakeobject.GetComponent(typeof(quakerise))).emelkedhet = true;
 				UnityEngine.Object.DestroyObject(magam);

@@ -74,7 +74,7 @@ public class quit : MonoBehaviour
 		}
 		// Continue works only after more than one second on screen, so the click or Escape that
 		// opened this screen cannot close it right away.
-		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8 - Screen.width / 8, Screen.height - Screen.height / 2, Screen.width / 4, Screen.height / 8), "CONTINUE") && (!((timer <= 1f))))
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8 - Screen.width / 8, Screen.height - Screen.height / 2, Screen.width / 4, Screen.height / 8), "CONTINUE") && timer > 1f)
 		{
 			timer = 0;
 			this.mainmenu.SetActive(true);
@@ -87,7 +87,7 @@ public class quit : MonoBehaviour
 		timer += Time.deltaTime;
 		// Same one-second guard as Continue, and the timer is reset the same way, so reopening
 		// the screen gives the delay again.
-		if (Input.GetKey(KeyCode.Escape) && (!((timer <= 1f))))
+		if (Input.GetKey(KeyCode.Escape) && timer > 1f)
 		{
 			timer = 0;
 			this.mainmenu.SetActive(true);

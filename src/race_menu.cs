@@ -79,18 +79,18 @@ public class race_menu : MonoBehaviour
 		tutorial = ((tutorialhelper)GameObject.Find("tutorialhelper").GetComponent(typeof(tutorialhelper))).tutorial;
 		loadingobject = ((loadinghelper)GameObject.Find("loadinghelper").GetComponent(typeof(loadinghelper))).loadingscreen;
 		// PlayerPrefs ints compare against 0.5, so any stored value of 1 or more counts as on.
-		if ((!((PlayerPrefs.GetInt("music") <= 0.5f))))
+		if (PlayerPrefs.GetInt("music") > 0.5f)
 		{
 			playRandomMusic();
 		}
 		((AudioSource)this.gameObject.GetComponent(typeof(AudioSource))).volume = 0.75f;
 		// The two checks are exclusive: tutorialquestion is false when the flag is 1 or more, true
 		// when it is 0 or less.
-		if ((!((PlayerPrefs.GetInt("therewasatutorial") <= 0.5f))))
+		if (PlayerPrefs.GetInt("therewasatutorial") > 0.5f)
 		{
 			tutorialquestion = false;
 		}
-		if ((!((PlayerPrefs.GetInt("therewasatutorial") >= 0.5f))))
+		if (PlayerPrefs.GetInt("therewasatutorial") < 0.5f)
 		{
 			tutorialquestion = true;
 		}
@@ -174,7 +174,7 @@ public class race_menu : MonoBehaviour
 			// Holding space also starts the race, mirroring the button press.
 			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height - Screen.height / 8 * 2.7f, Screen.width / 4, Screen.height / 8), "START") || Input.GetKey("space"))
 			{
-				if (!(0.5f >= PlayerPrefs.GetInt("music")))
+				if (0.5f < PlayerPrefs.GetInt("music"))
 				{
 					playRandomMusic();
 				}
