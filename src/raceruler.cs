@@ -55,24 +55,24 @@ public class raceruler : MonoBehaviour
 		{
 			Szakasz2();
 		}
-		int num = 0;
+		int i = 0;
 		// Spawns five opponents at grid slots 1 to 5; slot 0 is kept for the player, so poziciok
 		// needs at least six entries.
-		while ((num < 5))
+		while (i < 5)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(enemys[UnityEngine.Random.Range(0, enemys.Length)], startpoz[(num + 1)].transform.position, startpoz[(num + 1)].transform.rotation);
-			gameObject.name = "ellenfel" + (num + 1);
+			GameObject enemy = (GameObject)UnityEngine.Object.Instantiate(enemys[UnityEngine.Random.Range(0, enemys.Length)], startpoz[i + 1].transform.position, startpoz[i + 1].transform.rotation);
+			enemy.name = "ellenfel" + (i + 1);
 			// Names and tags ellenfel1 to ellenfel5 match what quaketrigger and race_menu look
 			// for.
-			gameObject.tag = "ellenfel" + (num + 1);
-			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).target = starttarget;
-			((enemi_traktors)gameObject.GetComponent(typeof(enemi_traktors))).lastcheckpoint = starttarget;
-			num++;
+			enemy.tag = "ellenfel" + (i + 1);
+			((enemi_traktors)enemy.GetComponent(typeof(enemi_traktors))).target = starttarget;
+			((enemi_traktors)enemy.GetComponent(typeof(enemi_traktors))).lastcheckpoint = starttarget;
+			i++;
 		}
-		GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(players[playernumber], startpoz[0].transform.position, startpoz[0].transform.rotation);
-		gameObject2.name = "Player";
-		((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control))).target = starttarget;
-		((new_traki_control)gameObject2.GetComponent(typeof(new_traki_control))).lastcheckpoint = starttarget;
+		GameObject player = (GameObject)UnityEngine.Object.Instantiate(players[playernumber], startpoz[0].transform.position, startpoz[0].transform.rotation);
+		player.name = "Player";
+		((new_traki_control)player.GetComponent(typeof(new_traki_control))).target = starttarget;
+		((new_traki_control)player.GetComponent(typeof(new_traki_control))).lastcheckpoint = starttarget;
 	}
 
 	public virtual void Update()
