@@ -26,7 +26,7 @@ public class enemi_traktors : MonoBehaviour {
 	public virtual void Update() {
 		Vector3 dir = (target.position + Anomaly - transform.position).normalized;
 		Vector3 f = transform.forward;
-		float angle = (float)Math.Acos(Mathf.Clamp(f.x * dir.x + f.y * dir.y + f.z * dir.z, -1f, 1f)) * 57.29578f;
+		float angle = (float)Math.Acos(Mathf.Clamp(f.x * dir.x + f.y * dir.y + f.z * dir.z, -1f, 1f)) * Mathf.Rad2Deg;
 		if (angle > 0)
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(dir), Mathf.Min(1f, turnSpeed * speed * Time.deltaTime / angle));
 		speed = Mathf.MoveTowards(speed, pace, acceleration * Time.deltaTime);

@@ -9,7 +9,7 @@ public class go : MonoBehaviour {
 	public race_menu racemenu;
 
 	public virtual void Start() {
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		GameObject player = GameObject.Find("Player");
 		player.GetComponent<new_traki_control>().enabled = true;
 		player.GetComponent<freeze>().release = true;

@@ -193,8 +193,8 @@ public class race_menu : MonoBehaviour
 				}
 				if ((Application.loadedLevelName == "offroad"))
 				{
-					// -1 is SleepTimeout.NeverSleep, keeping the screen awake during the race.
-					Screen.sleepTimeout = -1;
+					// Keeps the screen awake during the race.
+					Screen.sleepTimeout = SleepTimeout.NeverSleep;
 					((new_traki_control)GameObject.Find("Player").GetComponent(typeof(new_traki_control))).enabled = true;
 					((freeze)GameObject.Find("Player").GetComponent(typeof(freeze))).release = true;
 					if ((GameObject.Find("ellenfel1") != null))

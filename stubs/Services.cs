@@ -1,5 +1,5 @@
-// Stand-in for the game engine's services (PlayerPrefs, Time, Input, Screen, Application, QualitySettings,
-// GUI, WaitForSeconds, script attributes): the members the scripts call. Not the engine.
+// Stand-in for the game engine's services (PlayerPrefs, Time, Input, Screen, SleepTimeout, Application,
+// QualitySettings, GUI, WaitForSeconds, script attributes): the members the scripts call. Not the engine.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -75,6 +75,11 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 1280, height = 720, sleepTimeout;
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
     }
 
     public static class Application
