@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, each driven through the message the engine would send.</summary>
+/// <summary>The rules the game rests on, each driven through the message the engine would send.</summary>
 public class RuleTests : Game
 {
     static Collider Racer(string name) => GameObject.Find(name).GetComponent<Collider>();
