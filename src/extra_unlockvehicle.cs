@@ -35,9 +35,9 @@ public class extra_unlockvehicle : MonoBehaviour {
         if (idozitett) {
             // During the last second the pickup shrinks by 1.1 per second on each axis, down to
             // zero, so a unit scale vanishes just before removal.
-            if (1 > idozito)
+            if (idozito < 1)
                 this.transform.localScale = Vector3.Max(this.transform.localScale - new Vector3(1.1f, 1.1f, 1.1f) * Time.deltaTime, Vector3.zero);
-            if (0.001f > idozito)
+            if (idozito < 0.001f)
                 Destroy(this.gameObject);
         }
     }

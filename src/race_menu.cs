@@ -174,7 +174,7 @@ public class race_menu : MonoBehaviour
 			// Holding space also starts the race, mirroring the button press.
 			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height - Screen.height / 8 * 2.7f, Screen.width / 4, Screen.height / 8), "START") || Input.GetKey("space"))
 			{
-				if (0.5f < PlayerPrefs.GetInt("music"))
+				if (PlayerPrefs.GetInt("music") > 0.5f)
 				{
 					playRandomMusic();
 				}

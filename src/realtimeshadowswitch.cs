@@ -8,7 +8,7 @@ public class realtimeshadowswitch : MonoBehaviour
 	{
 		// Shadows stay on only when trakishadows is 1 or more; a missing key reads 0 and turns
 		// them off.
-		if (0.5f > PlayerPrefs.GetInt("trakishadows"))
+		if (PlayerPrefs.GetInt("trakishadows") < 0.5f)
 		{
 			((Light)GameObject.FindWithTag("nap").GetComponent(typeof(Light))).shadows = LightShadows.None;
 		}
